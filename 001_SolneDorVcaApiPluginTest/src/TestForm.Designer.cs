@@ -22,6 +22,7 @@ namespace SolneDor.VcaApiPluginTest
 			this.openFileDialogPlugin = new System.Windows.Forms.OpenFileDialog();
 			this.TreeViewSimulator = new System.Windows.Forms.TreeView();
 			this.buttonStartChannels = new System.Windows.Forms.Button();
+			this.buttonReset = new System.Windows.Forms.Button();
 			this.RichTextBox1 = new System.Windows.Forms.RichTextBox();
 			this.pictureBoxMeta = new System.Windows.Forms.PictureBox();
 			((System.ComponentModel.ISupportInitialize)(this.pictureBoxMeta)).BeginInit();
@@ -71,9 +72,9 @@ namespace SolneDor.VcaApiPluginTest
 			// 
 			// TreeViewSimulator
 			// 
-			this.TreeViewSimulator.Location = new System.Drawing.Point(12, 128);
+			this.TreeViewSimulator.Location = new System.Drawing.Point(12, 157);
 			this.TreeViewSimulator.Name = "treeViewSimulator";
-			this.TreeViewSimulator.Size = new System.Drawing.Size(149, 363);
+			this.TreeViewSimulator.Size = new System.Drawing.Size(149, 334);
 			this.TreeViewSimulator.TabIndex = 4;
 			this.TreeViewSimulator.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.TreeViewSimulatorAfterSelect);
 			// 
@@ -89,6 +90,18 @@ namespace SolneDor.VcaApiPluginTest
 			this.buttonStartChannels.Text = "Start Channel";
 			this.buttonStartChannels.UseVisualStyleBackColor = false;
 			this.buttonStartChannels.Click += new System.EventHandler(this.ButtonStartChannelClick);
+			// 
+			// buttonReset
+			// 
+			this.buttonReset.BackColor = System.Drawing.SystemColors.ControlDark;
+			this.buttonReset.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.buttonReset.Location = new System.Drawing.Point(12, 128);
+			this.buttonReset.Name = "buttonReset";
+			this.buttonReset.Size = new System.Drawing.Size(149, 23);
+			this.buttonReset.TabIndex = 8;
+			this.buttonReset.Text = "Reset";
+			this.buttonReset.UseVisualStyleBackColor = false;
+			this.buttonReset.Click += new System.EventHandler(this.ButtonResetClick);
 			// 
 			// RichTextBox1
 			// 
@@ -120,6 +133,7 @@ namespace SolneDor.VcaApiPluginTest
 			this.ClientSize = new System.Drawing.Size(1056, 503);
 			this.Controls.Add(this.pictureBoxMeta);
 			this.Controls.Add(this.RichTextBox1);
+			this.Controls.Add(this.buttonReset);
 			this.Controls.Add(this.buttonStartChannels);
 			this.Controls.Add(this.TreeViewSimulator);
 			this.Controls.Add(this.buttonBrowsePlugin);
@@ -140,6 +154,7 @@ namespace SolneDor.VcaApiPluginTest
 		private System.Windows.Forms.OpenFileDialog openFileDialogPlugin;
 		private System.Windows.Forms.TreeView TreeViewSimulator;
 		private System.Windows.Forms.Button buttonStartChannels;
+		private System.Windows.Forms.Button buttonReset;
         private System.Windows.Forms.RichTextBox RichTextBox1;
         private System.Windows.Forms.PictureBox pictureBoxMeta;
     }

@@ -49,9 +49,13 @@ namespace SolneDor.VcaApiPluginTest
 			
 			DialogResult result = folderBrowserDialog1.ShowDialog();
             if (result == DialogResult.OK)
-            {
+                LoadImageFolder(folderBrowserDialog1.SelectedPath);
+		}
+		
+		public void LoadImageFolder(string path)
+		{
                 buttonStartChannels.Enabled = true;
-                string[] files = Directory.GetFiles(folderBrowserDialog1.SelectedPath);
+                string[] files = Directory.GetFiles(path);
 
                 for (int i = 0; i < files.Length; i++)
                 {
@@ -71,7 +75,6 @@ namespace SolneDor.VcaApiPluginTest
                         Images.Add(ImageToArray(bmp));
                     }
                 }
-            }
 		}
 		
 		
