@@ -174,10 +174,22 @@ namespace SolneDor.VAConfigurationTool
 			ShowMessage(Message(connected ? Constants.StringConnectionSuccessful : Constants.StringConnectionAttemptProbablyFailed));
 		}
 
+		/// <summary>
+		/// Ends the grid's pending edit of the module's row, so that it counts among the changes.
+		/// </summary>
+		void EndModuleEdit()
+		{
+			dataGridViewModule.EndEdit();
+			DataView view = dataGridViewModule.DataSource as DataView;
+			if (view != null && view.Count > 0)
+				view[0].EndEdit();
+		}
+
 		void ButtonSaveClick(object sender, EventArgs e)
 		{
 			if (Config == null)
 				return;
+			EndModuleEdit();
 			Config.WriteXml(Config.Path);
 			Config.AcceptChanges();
 			Log.Info("Saved " + Config.Path);
@@ -186,6 +198,7 @@ namespace SolneDor.VAConfigurationTool
 
 		void VaConfigurationToolFormFormClosing(object sender, FormClosingEventArgs e)
 		{
+			EndModuleEdit();
 			if (Config == null || !Config.HasChanges())
 				return;
 			DialogResult answer = ShowMessage(Message(Constants.StringSaveChangesBeforeClosingQuestion), MessageBoxButtons.YesNoCancel);

@@ -10,6 +10,9 @@ using System.Windows.Forms;
 using SolneDor.VcaApiPluginTest;
 using Xunit;
 
+// libgdiplus and Mono's Windows Forms are not safe to start from two test threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SolneDor.Tests
 {
 	public class VcaApiPluginTestTests : IDisposable
@@ -148,14 +151,14 @@ namespace SolneDor.Tests
 			PumpUntil(() => picture.Image != null && log.Text.Contains("Count event detected"));
 			Assert.Contains("Channel State changed", log.Text);
 			Assert.Contains("Alert event detected", log.Text);
-			// The dashed box's left edge runs down column 2 of the changed block.
-			Bitmap shown = (Bitmap)picture.Image;
-			Assert.Contains(Enumerable.Range(0, 6).Select(y => shown.GetPixel(2, y).ToArgb()), argb => argb == Color.Red.ToArgb());
 
 			Call(form, "ButtonStartChannelClick", form, EventArgs.Empty);
 			Thread worker = Get<Thread>(form, "ImageProcessThread");
 			PumpUntil(() => !worker.IsAlive);
 			Assert.Equal("Start Channel", Get<Button>(form, "buttonStartChannels").Text);
+			// The dashed box's left edge runs down column 2 of the changed block.
+			Bitmap shown = (Bitmap)picture.Image;
+			Assert.Contains(Enumerable.Range(0, 6).Select(y => shown.GetPixel(2, y).ToArgb()), argb => argb == Color.Red.ToArgb());
 		}
 
 		[Fact]
