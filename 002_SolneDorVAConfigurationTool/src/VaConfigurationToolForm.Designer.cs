@@ -46,6 +46,8 @@ namespace SolneDor.VAConfigurationTool
 			this.dataGridViewModule.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
 			| System.Windows.Forms.AnchorStyles.Left) 
 			| System.Windows.Forms.AnchorStyles.Right)));
+			this.dataGridViewModule.AllowUserToAddRows = false;
+			this.dataGridViewModule.AllowUserToDeleteRows = false;
 			this.dataGridViewModule.Location = new System.Drawing.Point(268, 12);
 			this.dataGridViewModule.Name = "dataGridViewModule";
 			this.dataGridViewModule.Size = new System.Drawing.Size(520, 400);

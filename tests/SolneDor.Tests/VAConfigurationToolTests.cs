@@ -161,7 +161,8 @@ namespace SolneDor.Tests
 			FormClosingEventArgs closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
 			Call("VaConfigurationToolFormFormClosing", closing);
 			Assert.Single(form.Messages);
-			form.Config.Tables["SolneDorVcaApi"].Rows[0]["Devices"] = "3";
+			Select(Category(1).Nodes[0]);
+			((DataView)((DataGridView)form.Controls["dataGridViewModule"]).DataSource)[0]["Devices"] = "3";
 			form.Answer = DialogResult.Cancel;
 			Call("VaConfigurationToolFormFormClosing", closing);
 			Assert.True(closing.Cancel);
