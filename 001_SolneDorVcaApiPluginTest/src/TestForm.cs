@@ -65,14 +65,21 @@ namespace SolneDor.VcaApiPluginTest
                     {
                         ImageFiles.Add(files[i]);
                         Bitmap bmp = LoadImage(files[i]);
-                        // Only the first image sets the frame size. Later images keep their own
-                        // size in their arrays.
+                        // Only the first image sets the frame size. Later images of another size
+                        // are scaled to it, as the channel takes frames of that size only.
                         if (ImageFiles.Count == 1)
                         {
                             ImageWidth = bmp.Width;
                             ImageHeight = bmp.Height;
                         }
+                        else if (bmp.Width != ImageWidth || bmp.Height != ImageHeight)
+                        {
+                            Bitmap scaled = new Bitmap(bmp, ImageWidth, ImageHeight);
+                            bmp.Dispose();
+                            bmp = scaled;
+                        }
                         Images.Add(ImageToArray(bmp));
+                        bmp.Dispose();
                     }
                 }
 		}
@@ -81,7 +88,10 @@ namespace SolneDor.VcaApiPluginTest
         private Bitmap LoadImage(string pfadBild)
         {
         	StreamReader sr = new StreamReader(pfadBild);
-        	Bitmap bmp = new Bitmap(sr.BaseStream);
+        	Bitmap bmp;
+        	// The copy holds its own pixels, as a bitmap may still read its stream after loading.
+        	using (Bitmap loaded = new Bitmap(sr.BaseStream))
+        		bmp = new Bitmap(loaded);
         	sr.Close();	
         	return bmp;
         }
@@ -105,9 +115,10 @@ namespace SolneDor.VcaApiPluginTest
             IntPtr buffer = pdata.Scan0;
             try
             {
-            	// The copy is one contiguous block of Width*Height*3 bytes from Scan0.
+            	// Each row of Width*3 bytes is copied on its own, as rows lie Stride bytes apart.
             	// ArrayToImage writes back the same way, so arrays round-trip at equal width.
-            	Marshal.Copy(buffer, destination, 0, b.Width * b.Height * 3);
+            	for (int y = 0; y < b.Height; y++)
+            		Marshal.Copy(IntPtr.Add(buffer, y * pdata.Stride), destination, y * b.Width * 3, b.Width * 3);
             }
             catch {}
             b.UnlockBits(pdata);
@@ -141,7 +152,8 @@ namespace SolneDor.VcaApiPluginTest
                bmd = returnValue.LockBits(new Rectangle(0, 0, returnValue.Width, returnValue.Height), ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
                int stride = bmd.Stride;
                IntPtr Iptr = bmd.Scan0;
-               Marshal.Copy(myByteArray, 0, Iptr, returnValue.Width * returnValue.Height * 3);
+               for (int y = 0; y < returnValue.Height; y++)
+                   Marshal.Copy(myByteArray, y * returnValue.Width * 3, IntPtr.Add(Iptr, y * stride), returnValue.Width * 3);
              } 
              catch 
              {}
@@ -290,6 +302,7 @@ namespace SolneDor.VcaApiPluginTest
 			if (ImageProcessingRunning == true) {
 				ImageProcessingRunning = false;
 				buttonStartChannels.Text = "Start Channel";
+				buttonLoadImages.Enabled = true;
 				return;
 			}
 			// Start channel detection
@@ -316,6 +329,8 @@ namespace SolneDor.VcaApiPluginTest
 			// The flag is set before Start, so the worker loop does not exit at once.
 			ImageProcessingRunning = true;
 			buttonStartChannels.Text = "Stop Channel";
+			// The image list is not changed under a running worker.
+			buttonLoadImages.Enabled = false;
 			
 			RichTextBox1.Clear();
 			ImageProcessThread.Start(myChannel);
@@ -329,8 +344,9 @@ namespace SolneDor.VcaApiPluginTest
 			// ImageWidth*ImageHeight*3 bytes.
 			currentChannel.InitActiveChannel(ImageWidth, ImageHeight, NumberOfColors);
 				
-				// The image list is replayed from the start until the flag is cleared.
-				while (ImageProcessingRunning == true) {
+				// The image list is replayed from the start until the flag is cleared or a later
+				// start hands the channel to a new worker.
+				while (ImageProcessingRunning == true && ImageProcessThread == Thread.CurrentThread) {
 					for (int i = 0; i < Images.Count; i++)
 					{
 						MetaData md = currentChannel.ProcessFrame(Images[i], TimeConversion.NowAsLong);
@@ -339,7 +355,7 @@ namespace SolneDor.VcaApiPluginTest
 						if (md.Targets.Count > 0) {
 							ShowMetaData(Images[i], md);
 						}
-						if (ImageProcessingRunning == false)
+						if (ImageProcessingRunning == false || ImageProcessThread != Thread.CurrentThread)
 							break;
 						
 						// The pause caps feeding at about 10 frames per second, plus processing
@@ -362,8 +378,11 @@ namespace SolneDor.VcaApiPluginTest
 					// Bounding boxes are fractions of the frame, scaled by ImageWidth and
 					// ImageHeight. For example, X 0.25 and Width 0.5 on 704 pixels put the centre
 					// at x 352.
+					Image shown = pictureBoxMeta.Image;
 					pictureBoxMeta.Image = ArrayToImage(frame, false, ImageWidth, 
 					                                ImageHeight);
+					if (shown != null)
+						shown.Dispose();
 					for (int i = 0; i < md.Targets.Count; i++) {
 						Graphics g = Graphics.FromImage(pictureBoxMeta.Image);
 
@@ -379,10 +398,11 @@ namespace SolneDor.VcaApiPluginTest
 							   (float)md.Targets[i].Boundingbox.Y * ImageHeight, 
 							   ((float)md.Targets[i].Boundingbox.X + (float)md.Targets[i].Boundingbox.Width / 2f) * ImageWidth,
 							   ((float)md.Targets[i].Boundingbox.Y + (float)md.Targets[i].Boundingbox.Height) * ImageHeight);
-							g.DrawLine(new Pen(Brushes.Red), (float)md.Targets[i].Boundingbox.X * ImageWidth, 
+							g.DrawLine(Pens.Red, (float)md.Targets[i].Boundingbox.X * ImageWidth, 
 							   ((float)md.Targets[i].Boundingbox.Y + (float)md.Targets[i].Boundingbox.Height / 2f) * ImageHeight,
 							   ((float)md.Targets[i].Boundingbox.X + (float)md.Targets[i].Boundingbox.Width) * ImageWidth, 
 							   ((float)md.Targets[i].Boundingbox.Y + (float)md.Targets[i].Boundingbox.Height / 2f) * ImageHeight);
+							thickPen.Dispose();
 						}
 						else {
 							Pen thickPen = new Pen(Brushes.Red);
@@ -409,7 +429,9 @@ namespace SolneDor.VcaApiPluginTest
 							   ((float)md.Targets[i].Boundingbox.Y + (float)md.Targets[i].Boundingbox.Height / 2f) * ImageHeight,
 							   ((float)md.Targets[i].Boundingbox.X + (float)md.Targets[i].Boundingbox.Width) * ImageWidth, 
 							   ((float)md.Targets[i].Boundingbox.Y + (float)md.Targets[i].Boundingbox.Height / 2f) * ImageHeight);
+							thickPen.Dispose();
 						}
+						g.Dispose();
 					} // for
 				} // else
 			} catch {};

@@ -143,14 +143,38 @@ namespace SolneDor.Tests
 		}
 
 		[Fact]
+		public void SelectImageFolderBringsEveryImageToTheFrameSize()
+		{
+			Directory.CreateDirectory(imageFolder);
+			using (Bitmap other = new Bitmap(5, 4))
+				other.Save(Path.Combine(imageFolder, "other.bmp"), ImageFormat.Bmp);
+			LoadImages();
+			Assert.Equal(3, form.Images.Count);
+			Assert.All(form.Images, frame => Assert.Equal(form.ImageWidth * form.ImageHeight * 3, frame.Length));
+		}
+
+		[Fact]
 		public void StartChannelDrawsTargetsAndLogsEventsUntilStopped()
 		{
+			// Shown, the form has handles, so the workers hand drawing and logging to this thread.
+			form.Show();
 			StartChannel();
 			PictureBox picture = Get<PictureBox>(form, "pictureBoxMeta");
 			RichTextBox log = Get<RichTextBox>(form, "RichTextBox1");
 			PumpUntil(() => picture.Image != null && log.Text.Contains("Count event detected"));
 			Assert.Contains("Channel State changed", log.Text);
 			Assert.Contains("Alert event detected", log.Text);
+			// The next drawing releases the picture it replaces.
+			Image replaced = picture.Image;
+			PumpUntil(() => picture.Image != replaced);
+			Assert.Throws<ArgumentException>(() => replaced.Width);
+
+			// Stop and start again at once: the first worker ends and only the second goes on.
+			Thread first = Get<Thread>(form, "ImageProcessThread");
+			Call(form, "ButtonStartChannelClick", form, EventArgs.Empty);
+			Call(form, "ButtonStartChannelClick", form, EventArgs.Empty);
+			PumpUntil(() => !first.IsAlive);
+			Assert.True(Get<Thread>(form, "ImageProcessThread").IsAlive);
 
 			Call(form, "ButtonStartChannelClick", form, EventArgs.Empty);
 			Thread worker = Get<Thread>(form, "ImageProcessThread");
@@ -182,6 +206,14 @@ namespace SolneDor.Tests
 			byte[] flipped = TestForm.ImageToArray(TestForm.ArrayToImage(pixels, true, 4, 2));
 			Assert.Equal(pixels.Skip(12), flipped.Take(12));
 			Assert.Equal(pixels.Take(12), flipped.Skip(12));
+
+			// At 5 pixels a row is 15 bytes, but the bitmap pads each row to 16.
+			using (Bitmap padded = new Bitmap(5, 2)) {
+				padded.SetPixel(0, 1, Color.FromArgb(30, 20, 10));
+				byte[] array = TestForm.ImageToArray(padded);
+				Assert.Equal(new byte[] { 10, 20, 30 }, array.Skip(15).Take(3));
+				Assert.Equal(array, TestForm.ImageToArray(TestForm.ArrayToImage(array, false, 5, 2)));
+			}
 		}
 
 		[Fact]
