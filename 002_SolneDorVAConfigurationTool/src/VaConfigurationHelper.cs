@@ -105,7 +105,7 @@ namespace SolneDor.VAConfigurationTool
       /// </summary>
       public static int GetImageIndexByTableType(DataTable t)
         {
-            return AllConfigurationInfo[t.TableName].ImagexIndex;
+            return AllConfigurationInfo[t.TableName].ImageIndex;
         }
 
         public static ConfigType GetConfigTypeByTableName(DataTable t)
