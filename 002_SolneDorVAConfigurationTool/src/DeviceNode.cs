@@ -19,78 +19,78 @@ namespace SolneDor.VAConfigurationTool
 
       // Only types 0 to 6, 8 and 10 are handled; any other type leaves Text, Name and the image
       // indices unset.
-      if (type == 0)
+      if (type == (int)ConfigType.OV)
       {
-        // Type 0 uses image 10, the same as type 5, so both show the same icon.
+        // Type 0 uses DEVICE_MOTION, the same as type 5, so both show the same icon.
         Text = "Object Video Device " + deviceNumber;
         Name = deviceNumber + " " + ParentID + " " + type;
-        ImageIndex         = 10;
-        SelectedImageIndex = 10;
+        ImageIndex         = (int)Image4Tree.DEVICE_MOTION;
+        SelectedImageIndex = (int)Image4Tree.DEVICE_MOTION;
       }
 
-      if (type == 1)
+      if (type == (int)ConfigType.LPR)
       {
-        // Types 1 and 3 share image 9.
+        // Types 1 and 3 share DEVICE_LPR.
         Text = "LPR Device " + deviceNumber;
         Name = deviceNumber + " " + ParentID + " " + type;
-        ImageIndex         = 9;
-        SelectedImageIndex = 9;
+        ImageIndex         = (int)Image4Tree.DEVICE_LPR;
+        SelectedImageIndex = (int)Image4Tree.DEVICE_LPR;
       } // if
 
-      if (type == 2)
+      if (type == (int)ConfigType.TRANSCODE)
       {
         Text = "Transcoding Device " + deviceNumber;
         Name = deviceNumber + " " + ParentID + " " + type;
-        ImageIndex         = 11;
-        SelectedImageIndex = 11;
+        ImageIndex         = (int)Image4Tree.DEVICE_TRANSGATE;
+        SelectedImageIndex = (int)Image4Tree.DEVICE_TRANSGATE;
       }
       if (type == 3)
       {
         Text = "CCR Device " + deviceNumber;
         Name = deviceNumber + " " + ParentID + " " + type;
-        ImageIndex         = 9;
-        SelectedImageIndex = 9;
+        ImageIndex         = (int)Image4Tree.DEVICE_LPR;
+        SelectedImageIndex = (int)Image4Tree.DEVICE_LPR;
       } // if
 
-      if (type == 4)
+      if (type == (int)ConfigType.SAG)
       {
-        // Types 4, 6, 8 and 10 all use image 8.
+        // Types 4, 6, 8 and 10 all use DEVICE.
         Text = "SGS Device " + deviceNumber;
         Name = deviceNumber + " " + ParentID + " " + type;
-        ImageIndex         = 8;
-        SelectedImageIndex = 8;
+        ImageIndex         = (int)Image4Tree.DEVICE;
+        SelectedImageIndex = (int)Image4Tree.DEVICE;
       } // if
 
-      if (type == 5)
+      if (type == (int)ConfigType.GENERICAPI)
       {
         Text = "Va Api Device " + deviceNumber;
         Name = deviceNumber + " " + ParentID + " " + type;
-        ImageIndex         = 10;
-        SelectedImageIndex = 10;
+        ImageIndex         = (int)Image4Tree.DEVICE_MOTION;
+        SelectedImageIndex = (int)Image4Tree.DEVICE_MOTION;
       }
 
-      if (type == 6)
+      if (type == (int)ConfigType.AVEXPORT)
       {
         Text = "AV Export Device " + deviceNumber;
         Name = deviceNumber + " " + ParentID + " " + type;
-        ImageIndex         = 8;
-        SelectedImageIndex = 8;
+        ImageIndex         = (int)Image4Tree.DEVICE;
+        SelectedImageIndex = (int)Image4Tree.DEVICE;
       }
 
-      if (type == 8)
+      if (type == (int)ConfigType.GENERICDVR)
       {
         Text = "Generic DVR Device " + deviceNumber;
         Name = deviceNumber + " " + ParentID + " " + type;
-        ImageIndex         = 8;
-        SelectedImageIndex = 8;
+        ImageIndex         = (int)Image4Tree.DEVICE;
+        SelectedImageIndex = (int)Image4Tree.DEVICE;
       }
 
-      if (type == 10)
+      if (type == (int)ConfigType.GENERICACCESSCONTROL)
       {
         Text = "Generic Access Control Device " + deviceNumber;
         Name = deviceNumber + " " + ParentID + " " + type;
-        ImageIndex         = 8;
-        SelectedImageIndex = 8;
+        ImageIndex         = (int)Image4Tree.DEVICE;
+        SelectedImageIndex = (int)Image4Tree.DEVICE;
       }
     } // DeviceNode( deviceNumber, type )
   } // class DeviceNode

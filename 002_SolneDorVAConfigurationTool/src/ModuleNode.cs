@@ -16,76 +16,76 @@ namespace SolneDor.VAConfigurationTool
       Type     = type;
 
       // Only types 0 to 6, 8 and 10 set Text, Name and images; other types leave them unset.
-      if (type==0)
+      if (type==(int)ConfigType.OV)
       {
-       	// Types 0 and 5 share image 6, types 1 and 3 share image 5.
+       	// Types 0 and 5 share SERVER_MOTION, types 1 and 3 share SERVER_LPR.
        	Text     = "Object Video" ;
        	Name     = ConfigID + " " + type;
-        ImageIndex         = 6;
-        SelectedImageIndex = 6;
+        ImageIndex         = (int)Image4Tree.SERVER_MOTION;
+        SelectedImageIndex = (int)Image4Tree.SERVER_MOTION;
      	}
 
-      if (type==1)
+      if (type==(int)ConfigType.LPR)
       {
         Text               ="LPR";
         Name               = ConfigID + " " + type;
-        ImageIndex         = 5;
-        SelectedImageIndex = 5;
+        ImageIndex         = (int)Image4Tree.SERVER_LPR;
+        SelectedImageIndex = (int)Image4Tree.SERVER_LPR;
       }// if
 
-      if (type==2)
+      if (type==(int)ConfigType.TRANSCODE)
       {
         Text               = "Transcoding";
         Name               = ConfigID + " " + type;
-        ImageIndex         = 7;
-        SelectedImageIndex = 7;
+        ImageIndex         = (int)Image4Tree.SERVER_TRANSCODE;
+        SelectedImageIndex = (int)Image4Tree.SERVER_TRANSCODE;
       }
       if (type==3)
       {
         Text               = "Container Code";
         Name               = ConfigID + " " + type;
-        ImageIndex         = 5;
-        SelectedImageIndex = 5;
+        ImageIndex         = (int)Image4Tree.SERVER_LPR;
+        SelectedImageIndex = (int)Image4Tree.SERVER_LPR;
       }// if
 
-      if (type==4)
+      if (type==(int)ConfigType.SAG)
     	{
-        // Types 4, 6, 8 and 10 all use image 4.
+        // Types 4, 6, 8 and 10 all use SERVER.
         Text               = "Gateway Service";
         Name               = ConfigID + " " + type;
-        ImageIndex         = 4;
-        SelectedImageIndex = 4;
+        ImageIndex         = (int)Image4Tree.SERVER;
+        SelectedImageIndex = (int)Image4Tree.SERVER;
      	}// if
 
-      if (type==5)
+      if (type==(int)ConfigType.GENERICAPI)
       {
         Text               = "Va Api";
         Name               = ConfigID + " " + type;
-        ImageIndex         = 6;
-        SelectedImageIndex = 6;
+        ImageIndex         = (int)Image4Tree.SERVER_MOTION;
+        SelectedImageIndex = (int)Image4Tree.SERVER_MOTION;
       }
-      if (type == 6)
+      if (type == (int)ConfigType.AVEXPORT)
 	    {
         Text               = "AV Export";
         Name               = ConfigID + " " + type;
-        ImageIndex         = 4;
-        SelectedImageIndex = 4;
+        ImageIndex         = (int)Image4Tree.SERVER;
+        SelectedImageIndex = (int)Image4Tree.SERVER;
 	    }
 
-      if (type == 8)
+      if (type == (int)ConfigType.GENERICDVR)
 	    {
         Text               = "Generic DVR";
         Name               = ConfigID + " " + type;
-        ImageIndex         = 4;
-        SelectedImageIndex = 4;
+        ImageIndex         = (int)Image4Tree.SERVER;
+        SelectedImageIndex = (int)Image4Tree.SERVER;
 	    }
 
-      if (type == 10)
+      if (type == (int)ConfigType.GENERICACCESSCONTROL)
 	    {
         Text               = "Generic Access Control";
         Name               = ConfigID + " " + type;
-        ImageIndex         = 4;
-        SelectedImageIndex = 4;
+        ImageIndex         = (int)Image4Tree.SERVER;
+        SelectedImageIndex = (int)Image4Tree.SERVER;
 	    }
     }// ModuleNode
   } // class ModuleNode

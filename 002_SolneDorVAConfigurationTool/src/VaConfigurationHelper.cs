@@ -11,17 +11,17 @@ namespace SolneDor.VAConfigurationTool
         /// </summary>
         private static readonly Dictionary<string, ConfigurationInfo> AllConfigurationInfo = new Dictionary<string, ConfigurationInfo>
         {
-            {"SolneDorLPRConfig",             new ConfigurationInfo(1,ConfigType.LPR,5,9)},
-            {"SolneDorVAObjectVideo",         new ConfigurationInfo(2,ConfigType.OV,6,10)},
-            {"SolneDorTransgateConfig",       new ConfigurationInfo(3,ConfigType.TRANSCODE,7,11)},
-            {"SolneDorSGSConfig",             new ConfigurationInfo(0,ConfigType.SAG,4,8)},
-            {"GenericDVRConfig",            new ConfigurationInfo(0, ConfigType.GENERICDVR, 4, 8)},
-            {"GenericAccessControlConfig",  new ConfigurationInfo(0, ConfigType.GENERICACCESSCONTROL, 4, 8)},
-            {"SolneDorVcaApi",                new ConfigurationInfo(2,ConfigType.GENERICAPI,4,8)},
-            {"SolneDorAnalyticsPipeline",     new ConfigurationInfo(2,ConfigType.APIPE,4,8)},
-            {"SolneDorAVExport",              new ConfigurationInfo(0,ConfigType.AVEXPORT,4,8)},
-            {"SolneDorVAAnalyticsServer",     new ConfigurationInfo(0, ConfigType.DIGITALBARRIERS, 4, 8)},
-            {"EventInterface",              new ConfigurationInfo(0, ConfigType.EVENTINTERFACE, 4, 8) }
+            {"SolneDorLPRConfig",             new ConfigurationInfo((int)Image4Tree.ICON_LPR, ConfigType.LPR, (int)Image4Tree.SERVER_LPR, (int)Image4Tree.DEVICE_LPR)},
+            {"SolneDorVAObjectVideo",         new ConfigurationInfo((int)Image4Tree.ICON_MOTION, ConfigType.OV, (int)Image4Tree.SERVER_MOTION, (int)Image4Tree.DEVICE_MOTION)},
+            {"SolneDorTransgateConfig",       new ConfigurationInfo((int)Image4Tree.ICON_TRANSCODE, ConfigType.TRANSCODE, (int)Image4Tree.SERVER_TRANSCODE, (int)Image4Tree.DEVICE_TRANSGATE)},
+            {"SolneDorSGSConfig",             new ConfigurationInfo((int)Image4Tree.ICON, ConfigType.SAG, (int)Image4Tree.SERVER, (int)Image4Tree.DEVICE)},
+            {"GenericDVRConfig",            new ConfigurationInfo((int)Image4Tree.ICON, ConfigType.GENERICDVR, (int)Image4Tree.SERVER, (int)Image4Tree.DEVICE)},
+            {"GenericAccessControlConfig",  new ConfigurationInfo((int)Image4Tree.ICON, ConfigType.GENERICACCESSCONTROL, (int)Image4Tree.SERVER, (int)Image4Tree.DEVICE)},
+            {"SolneDorVcaApi",                new ConfigurationInfo((int)Image4Tree.ICON_MOTION, ConfigType.GENERICAPI, (int)Image4Tree.SERVER, (int)Image4Tree.DEVICE)},
+            {"SolneDorAnalyticsPipeline",     new ConfigurationInfo((int)Image4Tree.ICON_MOTION, ConfigType.APIPE, (int)Image4Tree.SERVER, (int)Image4Tree.DEVICE)},
+            {"SolneDorAVExport",              new ConfigurationInfo((int)Image4Tree.ICON, ConfigType.AVEXPORT, (int)Image4Tree.SERVER, (int)Image4Tree.DEVICE)},
+            {"SolneDorVAAnalyticsServer",     new ConfigurationInfo((int)Image4Tree.ICON, ConfigType.DIGITALBARRIERS, (int)Image4Tree.SERVER, (int)Image4Tree.DEVICE)},
+            {"EventInterface",              new ConfigurationInfo((int)Image4Tree.ICON, ConfigType.EVENTINTERFACE, (int)Image4Tree.SERVER, (int)Image4Tree.DEVICE) }
         };
     /// <summary>
     /// Returns the smallest ConfigID, counting from 0, not used by any row in any table; every
