@@ -14,10 +14,7 @@ namespace SolneDor.VAConfigurationTool
 		public const String StringConnectionAttemptProbablyFailed = "StringConnectionAttemptProbablyFailed";
 		public const String StringCoreServerReachable = "StringCoreServerReachable";
 		public const String StringConnectionSuccessful = "StringConnectionSuccessful";
-		/// <summary>
-		/// Resource text for this key reports a successful save, not a question.
-		/// </summary>
-		public const String StringSaveChangesQuestion = "StringSaveChangesQuestion";
+		public const String MessageSaveSuccessful = "StringSaveChangesQuestion";
 		public const String StringSaveChangesBeforeClosingQuestion = "StringSaveChangesBeforeClosingQuestion";
 	}
 }

@@ -193,7 +193,7 @@ namespace SolneDor.VAConfigurationTool
 			Config.WriteXml(Config.Path);
 			Config.AcceptChanges();
 			Log.Info("Saved " + Config.Path);
-			ShowMessage(Message(Constants.StringSaveChangesQuestion));
+			ShowMessage(Message(Constants.MessageSaveSuccessful));
 		}
 
 		void VaConfigurationToolFormFormClosing(object sender, FormClosingEventArgs e)

@@ -154,7 +154,7 @@ namespace SolneDor.Tests
 			form.LoadConfiguration(path);
 			form.Config.Tables["SolneDorVcaApi"].Rows[0]["Devices"] = "2";
 			Call("ButtonSaveClick", EventArgs.Empty);
-			Assert.Equal(VaConfigurationToolForm.Message(Constants.StringSaveChangesQuestion), Assert.Single(form.Messages));
+			Assert.Equal(VaConfigurationToolForm.Message(Constants.MessageSaveSuccessful), Assert.Single(form.Messages));
 			form.LoadConfiguration(path);
 			Assert.Equal(2, Category(1).Nodes[0].Nodes.Count);
 
