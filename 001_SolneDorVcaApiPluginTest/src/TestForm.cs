@@ -106,9 +106,6 @@ namespace SolneDor.VcaApiPluginTest
         
         public static void ImageToArray(ref Bitmap b, ref byte[] destination)
         {
-            int destinationSize = destination.Length;
-            int bitmapSize = b.Width * b.Height * 3;
-	
             // Locking as Format24bppRgb converts any source format to 3 bytes per pixel, stored
             // blue, green, red in memory.
             BitmapData pdata = b.LockBits(new Rectangle(0, 0, b.Width, b.Height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
