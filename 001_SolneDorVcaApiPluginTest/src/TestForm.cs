@@ -285,7 +285,7 @@ namespace SolneDor.VcaApiPluginTest
             	MessageBox.Show("No valid Plugin selected");
 		}
 		
-		public delegate void ShowMeDataDelegate(byte[] frame, MetaData md);
+		public delegate void ShowMetaDataDelegate(byte[] frame, MetaData md);
 		
 		void TestFormLoad(object sender, EventArgs e)
 		{
@@ -368,7 +368,7 @@ namespace SolneDor.VcaApiPluginTest
 				// Invoke is synchronous, so the worker waits for each drawing to finish and frames
 				// never queue up.
 				if(pictureBoxMeta.InvokeRequired) {
-            		ShowMeDataDelegate d = new ShowMeDataDelegate(ShowMetaData);
+            		ShowMetaDataDelegate d = new ShowMetaDataDelegate(ShowMetaData);
         			pictureBoxMeta.Invoke(d, new object[] { frame, md } );
 				}
 				else {
